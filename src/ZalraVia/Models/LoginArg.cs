@@ -1,0 +1,12 @@
+using ProtoBuf;
+
+namespace ZalraVia.Models
+{
+    /// <summary>
+    /// LoginArg
+    /// </summary>
+    public class LoginArg
+    {
+        public string Data { get; set; }
+    }
+}
