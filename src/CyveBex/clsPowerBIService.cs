@@ -13,8 +13,8 @@ using System.ServiceProcess;
 using System.Text;
 using System.Threading;
 using ZalraVia.Models;
-using ZalraVia.Models.AccountsModel;
-using ZalraVia.Models.InventoryModel;
+using static ZalraVia.Models.AccountsModel;
+using static ZalraVia.Models.InventoryModel;
 
 namespace CyveBex
 {
