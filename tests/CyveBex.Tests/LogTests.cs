@@ -1,0 +1,32 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace CyveBex.Tests
+{
+    [Collection("stand-ins")]
+    public class LogTests
+    {
+        [Fact]
+        public void WriteLogInfoDetails_creates_the_days_log_then_appends_each_entry_with_its_exception()
+        {
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", "ServiceLog_" + DateTime.Now.Date.ToShortDateString().Replace('/', '_') + ".xml");
+            if (File.Exists(path))
+                File.Delete(path);
+            var log = new clsCommon();
+
+            log.WriteLogInfoDetails("created", "user1001", "1001", new AggregateException(new TimeoutException("slow"), new InvalidOperationException("lost")));
+            log.WriteLogInfoDetails("appended", null, null, null);
+            log.WriteLogInfoDetails("appended with error", null, null, new InvalidOperationException("boom"));
+
+            var entries = StandIns.LogEntries().Select(e => string.Join("/", e.Elements().Where(f => f.Name != "DateTime").Select(f => f.Value))).ToArray();
+            Assert.Equal(new[]
+            {
+                "created/user1001/1001/System.AggregateException/slow | lost",
+                "appended/None/None/None/None",
+                "appended with error/None/None/System.InvalidOperationException/boom",
+            }, entries);
+        }
+    }
+}
