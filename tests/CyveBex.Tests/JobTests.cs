@@ -22,6 +22,7 @@ namespace CyveBex.Tests
 
             new clsPowerBIService().Upload();
 
+            // Module is AP|AR|XX|GL|BN|INV: the unknown XX is skipped
             foreach (var id in new[] { "1001", "1002" })
             {
                 Assert.Equal(new[] { "APMaster", "APTransaction", "ARMaster", "GLMaster", "BankMaster" }, Lists("accounts_bi", id));
