@@ -11,9 +11,8 @@ namespace CyveBex.Tests
         [Fact]
         public void WriteLogInfoDetails_creates_the_days_log_then_appends_each_entry_with_its_exception()
         {
-            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Logs", "ServiceLog_" + DateTime.Now.Date.ToShortDateString().Replace('/', '_') + ".xml");
-            if (File.Exists(path))
-                File.Delete(path);
+            if (File.Exists(StandIns.LogPath()))
+                File.Delete(StandIns.LogPath());
             var log = new clsCommon();
 
             log.WriteLogInfoDetails("created", "user1001", "1001", new AggregateException(new TimeoutException("slow"), new InvalidOperationException("lost")));

@@ -59,12 +59,12 @@ namespace CyveBex.Tests
         protected IEnumerable<string> Lists(string table, string propertyId) =>
             (Melreno[table] ?? new JArray()).Where(row => (string)row["PropertyId"] == propertyId).Select(row => (string)row["List"]).Distinct();
 
-        // The entries of today's service log (Logs/ServiceLog_<date>.xml beside the service's assemblies)
-        public static List<XElement> LogEntries(string folder = null)
-        {
-            var path = Path.Combine(folder ?? Folder, "Logs", "ServiceLog_" + DateTime.Now.Date.ToShortDateString().Replace('/', '_') + ".xml");
-            return File.Exists(path) ? XDocument.Load(path).Root.Elements("AccessLog").ToList() : new List<XElement>();
-        }
+        // Today's service log, Logs/ServiceLog_<date>.xml beside the service's assemblies
+        public static string LogPath(string folder = null) =>
+            Path.Combine(folder ?? Folder, "Logs", "ServiceLog_" + DateTime.Now.Date.ToShortDateString().Replace('/', '_') + ".xml");
+
+        public static List<XElement> LogEntries(string folder = null) =>
+            File.Exists(LogPath(folder)) ? XDocument.Load(LogPath(folder)).Root.Elements("AccessLog").ToList() : new List<XElement>();
 
         public static void WaitUntil(Func<bool> condition)
         {
