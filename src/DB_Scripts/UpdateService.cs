@@ -17,7 +17,7 @@ namespace CyveBex
             try
             {
                 ds = new DataSet();
-                string data = JsonData.Replace("'", "''");
+                string data = JsonData;
                 SqlCommand cmd = new SqlCommand();
                 if(module == "inv")
                 {

@@ -45,7 +45,7 @@ namespace SqlServerStub
         public bool Save(string table, string json, string propertyId)
         {
             JObject data;
-            try { data = JObject.Parse(json.Replace("''", "'")); }
+            try { data = JObject.Parse(json); }
             catch (JsonReaderException) { return false; }
             var rows = data.Properties().Where(list => list.Value is JArray)
                 .SelectMany(list => list.Value.Select(row => new JObject { ["PropertyId"] = propertyId, ["List"] = list.Name, ["Row"] = row }))

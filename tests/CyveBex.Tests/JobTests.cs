@@ -32,6 +32,8 @@ namespace CyveBex.Tests
             }
             // only the records dated within the window were fetched
             Assert.Equal(new[] { "in", "in" }, Melreno["accounts_bi"].Where(row => (string)row["List"] == "APTransaction").Select(row => (string)row["Row"]["DocumentNo"]));
+            // text is saved as the API gave it
+            Assert.Equal("Chef's rice", (string)Melreno["inv_bi"].First(row => (string)row["PropertyId"] == "1001")["Row"]["ItemDesc"]);
         }
 
         [Fact]
