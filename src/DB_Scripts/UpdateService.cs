@@ -63,6 +63,7 @@ namespace CyveBex
             }
             finally
             {
+                oSqlConnection.Close();
                 oSqlConnection = null;
                 cObjCommon = null;
             }
@@ -130,6 +131,7 @@ namespace CyveBex
             }
             finally
             {
+                oSqlConnection.Close();
                 oSqlConnection = null;
                 cObjCommon = null;
             }

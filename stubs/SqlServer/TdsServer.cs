@@ -33,7 +33,7 @@ namespace SqlServerStub
             while (true)
             {
                 var client = listener.AcceptTcpClient();
-                // CyveBex opens a connection for each call and may never close it: one thread each
+                // CyveBex opens a connection for each call: one thread each
                 new Thread(() =>
                 {
                     using (client)

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Threading;
 using System.Xml.Linq;
@@ -32,8 +33,9 @@ namespace CyveBex.Tests
             }
             // only the records dated within the window were fetched
             Assert.Equal(new[] { "in", "in" }, Melreno["accounts_bi"].Where(row => (string)row["List"] == "APTransaction").Select(row => (string)row["Row"]["DocumentNo"]));
-            // text is saved as the API gave it
+            // text is saved as the API gave it, and each call's connection is closed
             Assert.Equal("Chef's rice", (string)Melreno["inv_bi"].First(row => (string)row["PropertyId"] == "1001")["Row"]["ItemDesc"]);
+            Assert.DoesNotContain(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections(), c => c.State == TcpState.Established && c.RemoteEndPoint.Port == MelrenoPort);
         }
 
         [Fact]

@@ -44,11 +44,13 @@ namespace CyveBex.Tests
             ["EndDate"] = end,
         };
 
+        // The port of the Test connection string's Data Source
+        protected static readonly int MelrenoPort = int.Parse(new SqlConnectionStringBuilder(ConfigurationManager.ConnectionStrings["Test"].ConnectionString).DataSource.Split(',')[1]);
+
         protected void StartMelreno(params JObject[] properties)
         {
             File.WriteAllText(melrenoFile, new JObject { ["property_details"] = new JArray(properties) }.ToString());
-            var dataSource = new SqlConnectionStringBuilder(ConfigurationManager.ConnectionStrings["Test"].ConnectionString).DataSource;
-            melreno = Start("SqlServerStub.exe", melrenoFile, int.Parse(dataSource.Split(',')[1]));
+            melreno = Start("SqlServerStub.exe", melrenoFile, MelrenoPort);
         }
 
         protected JObject Melreno => JObject.Parse(File.ReadAllText(melrenoFile));
