@@ -400,8 +400,8 @@ namespace CyveBex
                         {
                             errorMessage = "None";
                         }
-                        dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, errorType, exc.GetType().ToString(),
-                            exc.Message.ToString(), exc.TargetSite.ToString(), errorMessage);
+                        dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, errorType, errorMessage, exc.GetType().ToString(),
+                            exc.Message.ToString(), exc.TargetSite.ToString(), exc.StackTrace);
                         dt.WriteXml(FilePath);
                         dt = null;
 
@@ -410,10 +410,18 @@ namespace CyveBex
                     else  //Append if file is already existed
                     {
                         ds.ReadXml(FilePath);
+                        if (!ds.Tables.Contains("ErrorLog")) //the day's log holds info entries only
+                        {
+                            dt = ds.Tables.Add("ErrorLog");
+                            foreach (string column in "Date,Time,InnerExceptionType,InnerExceptionMessage,InnerExceptionSource,ErrorPage,ExceptionType,ExceptionMessage,TargetSite,StackTrace".Split(','))
+                            {
+                                dt.Columns.Add(column, System.Type.GetType("System.String"));
+                            }
+                        }
                         if (ds.Tables.Contains("ErrorLog"))
                         {
                             dt = ds.Tables["ErrorLog"];
-                            if (dt.Rows.Count > 0)
+                            if (dt.Columns.Count > 0)
                             {
                                 if (exc.InnerException != null)
                                 {
@@ -438,9 +446,9 @@ namespace CyveBex
                                 {
                                     errorMessage = "None";
                                 }
-                                dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, errorType, exc.GetType().ToString(),
-                                    exc.Message.ToString(), exc.TargetSite.ToString(), errorMessage);
-                                dt.WriteXml(FilePath);
+                                dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, errorType, errorMessage, exc.GetType().ToString(),
+                                    exc.Message.ToString(), exc.TargetSite.ToString(), exc.StackTrace);
+                                ds.WriteXml(FilePath);
                             }
 
                         }
@@ -526,8 +534,8 @@ namespace CyveBex
                 {
                     errorMessage = "None";
                 }
-                dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, errorType, exc.GetType().ToString(),
-                    exc.Message.ToString(), exc.TargetSite.ToString(), errorMessage);
+                dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, errorType, errorMessage, exc.GetType().ToString(),
+                    exc.Message.ToString(), exc.TargetSite.ToString(), exc.StackTrace);
                 dt.WriteXml(FilePath);
                 dt = null;
 
@@ -565,8 +573,8 @@ namespace CyveBex
                         {
                             errorMessage = "None";
                         }
-                        dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, errorType, exc.GetType().ToString(),
-                            exc.Message.ToString(), exc.TargetSite.ToString(), errorMessage);
+                        dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, errorType, errorMessage, exc.GetType().ToString(),
+                            exc.Message.ToString(), exc.TargetSite.ToString(), exc.StackTrace);
                         dt.WriteXml(FilePath);
                     }
 

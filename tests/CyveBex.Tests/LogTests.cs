@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Xunit;
 
 namespace CyveBex.Tests
@@ -9,15 +10,23 @@ namespace CyveBex.Tests
     public class LogTests
     {
         [Fact]
-        public void WriteLogInfoDetails_creates_the_days_log_then_appends_each_entry_with_its_exception()
+        public void The_log_creates_the_days_files_then_appends_each_entry_and_exception_under_its_columns()
         {
-            if (File.Exists(StandIns.LogPath()))
-                File.Delete(StandIns.LogPath());
+            var errorLogPath = StandIns.LogPath().Replace("ServiceLog_", "ErrorLog_");
+            foreach (var path in new[] { StandIns.LogPath(), errorLogPath })
+                if (File.Exists(path))
+                    File.Delete(path);
             var log = new clsCommon();
 
             log.WriteLogInfoDetails("created", "user1001", "1001", new AggregateException(new TimeoutException("slow"), new InvalidOperationException("lost")));
             log.WriteLogInfoDetails("appended", null, null, null);
             log.WriteLogInfoDetails("appended with error", null, null, new InvalidOperationException("boom"));
+            // an exception after the day's first entries, in the service log and in the error log
+            Exception thrown;
+            try { throw new ArgumentException("bad"); }
+            catch (ArgumentException ex) { thrown = ex; }
+            log.WriteLogInfo("failed", null, null, null, thrown);
+            log.WriteError(thrown);
 
             var entries = StandIns.LogEntries().Select(e => string.Join("/", e.Elements().Where(f => f.Name != "DateTime").Select(f => f.Value))).ToArray();
             Assert.Equal(new[]
@@ -26,6 +35,12 @@ namespace CyveBex.Tests
                 "appended/None/None/None/None",
                 "appended with error/None/None/System.InvalidOperationException/boom",
             }, entries);
+            foreach (var path in new[] { StandIns.LogPath(), errorLogPath })
+            {
+                var error = XDocument.Load(path).Root.Element("ErrorLog");
+                Assert.Equal(new[] { "System.ArgumentException", "bad", thrown.TargetSite.ToString(), thrown.StackTrace },
+                    new[] { "ExceptionType", "ExceptionMessage", "TargetSite", "StackTrace" }.Select(column => (string)error.Element(column)));
+            }
         }
     }
 }
