@@ -926,7 +926,7 @@ namespace CyveBex
 
             dr["Info"] = pinfo;
             dr["UserID"] = pName ?? System.Convert.DBNull;
-            dr["Password"] = pName ?? System.Convert.DBNull;
+            dr["Password"] = pwd ?? System.Convert.DBNull;
             dr["PropertyID"] = propId ?? System.Convert.DBNull;
             dt.Rows.Add(dr);
 
