@@ -10,14 +10,12 @@ namespace CyveBex
         public bool InsertData(string JsonData, string propertyId, string module)
         {
             DataSet ds = null;
-            Boolean flag;
             var cObjCommon = new clsCommon();
             cObjCommon.WriteLogInfoDetails("InsertData", null, null, null);
             SqlConnection oSqlConnection = cObjCommon.GetConnection();
             try
             {
                 ds = new DataSet();
-                string data = JsonData;
                 SqlCommand cmd = new SqlCommand();
                 if(module == "inv")
                 {
@@ -29,7 +27,7 @@ namespace CyveBex
                     cmd.CommandText = "melreno..accounts_bi_save";
                 }
                
-                cmd.Parameters.AddWithValue("@pJson", data);
+                cmd.Parameters.AddWithValue("@pJson", JsonData);
                 cmd.Parameters.AddWithValue("@propertyId", propertyId);
 
                 var param = cmd.CreateParameter();
@@ -48,12 +46,12 @@ namespace CyveBex
                 sda.Fill(ds);
                 if (param.Value.ToString() == "N")
                 {
-                    return flag = false;
+                    return false;
                 }
                 else
                 {
                     
-                    return flag = true;
+                    return true;
                 }
             }
             catch (Exception ex)
