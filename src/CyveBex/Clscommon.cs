@@ -305,13 +305,13 @@ namespace CyveBex
                         IpNode.InnerText = DateTime.Now.ToString();
                         rootNode.AppendChild(IpNode);
 
-                        XmlNode Node1 = xmlDoc.CreateElement("userid");
-                        Node1.InnerText = LsUserID;
-                        rootNode.AppendChild(Node1);
+                        XmlNode UserIdNode = xmlDoc.CreateElement("userid");
+                        UserIdNode.InnerText = LsUserID;
+                        rootNode.AppendChild(UserIdNode);
 
-                        XmlNode Node3 = xmlDoc.CreateElement("propertyid");
-                        Node3.InnerText = LsPropertyID;
-                        rootNode.AppendChild(Node3);
+                        XmlNode PropertyIdNode = xmlDoc.CreateElement("propertyid");
+                        PropertyIdNode.InnerText = LsPropertyID;
+                        rootNode.AppendChild(PropertyIdNode);
 
                     }
 
@@ -319,15 +319,15 @@ namespace CyveBex
                     {
                         xmlDoc.Load(FilePath);
 
-                        XmlNode rootNode1 = xmlDoc.DocumentElement;
+                        XmlNode rootNode = xmlDoc.DocumentElement;
 
                         XmlNode rowNode = xmlDoc.CreateElement("Info");
                         rowNode.InnerText = message;
-                        rootNode1.AppendChild(rowNode);
+                        rootNode.AppendChild(rowNode);
 
                         XmlNode LoginDateTimeNode = xmlDoc.CreateElement("LoginDateTime");
                         LoginDateTimeNode.InnerText = DateTime.Now.ToString();
-                        rootNode1.AppendChild(LoginDateTimeNode);
+                        rootNode.AppendChild(LoginDateTimeNode);
 
 
 
@@ -336,23 +336,23 @@ namespace CyveBex
 
                         XmlNode BusinessDateNode = xmlDoc.CreateElement("BusinessDate");
                         BusinessDateNode.InnerText = ToDateFormat(LdDate) + " " + LdDate.ToLongTimeString();
-                        rootNode1.AppendChild(BusinessDateNode);
+                        rootNode.AppendChild(BusinessDateNode);
 
                         XmlNode ComputerNameNode = xmlDoc.CreateElement("ComputerName");
                         ComputerNameNode.InnerText = Dns.GetHostName();
-                        rootNode1.AppendChild(ComputerNameNode);
+                        rootNode.AppendChild(ComputerNameNode);
 
                         XmlNode IpNode = xmlDoc.CreateElement("IPAddress");
                         IpNode.InnerText = DateTime.Now.ToString();
-                        rootNode1.AppendChild(IpNode);
+                        rootNode.AppendChild(IpNode);
 
-                        XmlNode Node1 = xmlDoc.CreateElement("userid");
-                        Node1.InnerText = LsUserID;
-                        rootNode1.AppendChild(Node1);
+                        XmlNode UserIdNode = xmlDoc.CreateElement("userid");
+                        UserIdNode.InnerText = LsUserID;
+                        rootNode.AppendChild(UserIdNode);
 
-                        XmlNode Node3 = xmlDoc.CreateElement("propertyid");
-                        Node3.InnerText = LsPropertyID;
-                        rootNode1.AppendChild(Node3);
+                        XmlNode PropertyIdNode = xmlDoc.CreateElement("propertyid");
+                        PropertyIdNode.InnerText = LsPropertyID;
+                        rootNode.AppendChild(PropertyIdNode);
 
                     }
                 }
