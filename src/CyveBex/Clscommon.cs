@@ -249,8 +249,8 @@ namespace CyveBex
             DataSet ds = new DataSet();
             string LsExp = string.Empty;
             string LsMsg = string.Empty;
-            string errorType = string.Empty;
-            string errorMessage = string.Empty;
+            string innerExceptionSource = string.Empty;
+            string errorPage = string.Empty;
             string userid = string.Empty;
             string password = string.Empty;
             XmlDocument xmlDoc = new XmlDocument();
@@ -381,26 +381,26 @@ namespace CyveBex
                         {
                             LsExp = exc.InnerException.GetType().ToString();
                             LsMsg = exc.InnerException.Message.ToString();
-                            errorType = exc.InnerException.Source.ToString();
+                            innerExceptionSource = exc.InnerException.Source.ToString();
                         }
 
                         else
                         {
                             LsExp = "None";
                             LsMsg = "None";
-                            errorType = "None";
+                            innerExceptionSource = "None";
                         }
 
 
                         if (exc.StackTrace != null)
                         {
-                            errorMessage = exc.Source.ToString();
+                            errorPage = exc.Source.ToString();
                         }
                         else
                         {
-                            errorMessage = "None";
+                            errorPage = "None";
                         }
-                        dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, errorType, errorMessage, exc.GetType().ToString(),
+                        dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, innerExceptionSource, errorPage, exc.GetType().ToString(),
                             exc.Message.ToString(), exc.TargetSite.ToString(), exc.StackTrace);
                         dt.WriteXml(FilePath);
                         dt = null;
@@ -427,26 +427,26 @@ namespace CyveBex
                                 {
                                     LsExp = exc.InnerException.GetType().ToString();
                                     LsMsg = exc.InnerException.Message.ToString();
-                                    errorType = exc.InnerException.Source.ToString();
+                                    innerExceptionSource = exc.InnerException.Source.ToString();
                                 }
 
                                 else
                                 {
                                     LsExp = "None";
                                     LsMsg = "None";
-                                    errorType = "None";
+                                    innerExceptionSource = "None";
                                 }
 
 
                                 if (exc.StackTrace != null)
                                 {
-                                    errorMessage = exc.Source.ToString();
+                                    errorPage = exc.Source.ToString();
                                 }
                                 else
                                 {
-                                    errorMessage = "None";
+                                    errorPage = "None";
                                 }
-                                dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, errorType, errorMessage, exc.GetType().ToString(),
+                                dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, innerExceptionSource, errorPage, exc.GetType().ToString(),
                                     exc.Message.ToString(), exc.TargetSite.ToString(), exc.StackTrace);
                                 ds.WriteXml(FilePath);
                             }
@@ -484,8 +484,8 @@ namespace CyveBex
 
             string LsExp = string.Empty;
             string LsMsg = string.Empty;
-            string errorType = string.Empty;
-            string errorMessage = string.Empty;
+            string innerExceptionSource = string.Empty;
+            string errorPage = string.Empty;
 
             string dirPath = AppDomain.CurrentDomain.BaseDirectory + "\\Logs";
             if (!Directory.Exists(dirPath))
@@ -515,26 +515,26 @@ namespace CyveBex
                 {
                     LsExp = exc.InnerException.GetType().ToString();
                     LsMsg = exc.InnerException.Message.ToString();
-                    errorType = exc.InnerException.Source.ToString();
+                    innerExceptionSource = exc.InnerException.Source.ToString();
                 }
 
                 else
                 {
                     LsExp = "None";
                     LsMsg = "None";
-                    errorType = "None";
+                    innerExceptionSource = "None";
                 }
 
 
                 if (exc.StackTrace != null)
                 {
-                    errorMessage = exc.Source.ToString();
+                    errorPage = exc.Source.ToString();
                 }
                 else
                 {
-                    errorMessage = "None";
+                    errorPage = "None";
                 }
-                dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, errorType, errorMessage, exc.GetType().ToString(),
+                dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, innerExceptionSource, errorPage, exc.GetType().ToString(),
                     exc.Message.ToString(), exc.TargetSite.ToString(), exc.StackTrace);
                 dt.WriteXml(FilePath);
                 dt = null;
@@ -554,26 +554,26 @@ namespace CyveBex
                         {
                             LsExp = exc.InnerException.GetType().ToString();
                             LsMsg = exc.InnerException.Message.ToString();
-                            errorType = exc.InnerException.Source.ToString();
+                            innerExceptionSource = exc.InnerException.Source.ToString();
                         }
 
                         else
                         {
                             LsExp = "None";
                             LsMsg = "None";
-                            errorType = "None";
+                            innerExceptionSource = "None";
                         }
 
 
                         if (exc.StackTrace != null)
                         {
-                            errorMessage = exc.Source.ToString();
+                            errorPage = exc.Source.ToString();
                         }
                         else
                         {
-                            errorMessage = "None";
+                            errorPage = "None";
                         }
-                        dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, errorType, errorMessage, exc.GetType().ToString(),
+                        dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, innerExceptionSource, errorPage, exc.GetType().ToString(),
                             exc.Message.ToString(), exc.TargetSite.ToString(), exc.StackTrace);
                         dt.WriteXml(FilePath);
                     }
