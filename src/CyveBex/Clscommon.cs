@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
 using System.Xml;
 
 
@@ -251,8 +250,6 @@ namespace CyveBex
             string LsMsg = string.Empty;
             string innerExceptionSource = string.Empty;
             string errorPage = string.Empty;
-            string userid = string.Empty;
-            string password = string.Empty;
             XmlDocument xmlDoc = new XmlDocument();
             string dirPath = AppDomain.CurrentDomain.BaseDirectory + "\\Logs";
             if (!Directory.Exists(dirPath))
@@ -261,10 +258,8 @@ namespace CyveBex
             }
             string FilePath = AppDomain.CurrentDomain.BaseDirectory + "\\Logs\\" + "ServiceLog_" + DateTime.Now.Date.ToShortDateString().Replace('/', '_') + ".xml";
 
-            StringBuilder sb = new StringBuilder();
             try
             {
-                var LoginDateTime = DateTime.Now;
                 DateTime LdDate = DateTime.Now;
 
 
@@ -493,7 +488,6 @@ namespace CyveBex
                 Directory.CreateDirectory(dirPath);
             }
             string FilePath = AppDomain.CurrentDomain.BaseDirectory + "\\Logs\\" + "ErrorLog_" + DateTime.Now.Date.ToShortDateString().Replace('/', '_') + ".xml";
-            string Dtoday_1 = DateTime.Today.Date.ToString("yyyyMMdd");
             if (!File.Exists(FilePath))
             {
                 File.Create(FilePath).Close();
@@ -594,7 +588,6 @@ namespace CyveBex
             DataSet ds = new DataSet();
             string LsInfo = string.Empty;
             string userid = string.Empty;
-            string password = string.Empty;
             string propertyid = string.Empty;
             string errorType = string.Empty;
             string errorMessage = string.Empty;
@@ -611,7 +604,6 @@ namespace CyveBex
             {
                 DataTable dt = new DataTable();
                 var LoginDateTime = DateTime.Now;
-                DateTime LdDate = DateTime.Now;
 
                 #region
 
@@ -669,20 +661,17 @@ namespace CyveBex
                     
                     {
 
-                        var ResponseErrMessage = "";
                         if (exc is AggregateException aggregateException)
                         {
                             
-                            var innermessage = aggregateException.Flatten();
 
-                            ResponseErrMessage = string.Join(" | ", innermessage.InnerExceptions.Select(i => i.Message));
+                            errorMessage = string.Join(" | ", aggregateException.Flatten().InnerExceptions.Select(i => i.Message));
                         }
                         else
                         {
-                            ResponseErrMessage = exc?.Message ?? "None";
+                            errorMessage = exc.Message ?? "None";
                         }
 
-                        errorMessage = ResponseErrMessage;
                     }
 
                     else
