@@ -17,7 +17,7 @@ namespace CyveBex
 
         public SqlConnection GetConnection()
         {
-            return new SqlConnection(Convert.ToString(ConfigurationManager.ConnectionStrings["Test"].ConnectionString));
+            return new SqlConnection(ConfigurationManager.ConnectionStrings["Test"].ConnectionString);
         }
 
         #region "Value Formats"
@@ -102,7 +102,7 @@ namespace CyveBex
             try
             {
                 String LsDate = "";
-                FsDateFormat = FsDateFormat.ToLower().ToString();
+                FsDateFormat = FsDateFormat.ToLower();
 
 
                 if (!(LobjValue == System.DBNull.Value || LobjValue == null))
@@ -193,7 +193,7 @@ namespace CyveBex
         {
 
 
-            using (StreamWriter writer = new StreamWriter(ConfigurationManager.AppSettings["LogFile"].ToString().Trim(), true))
+            using (StreamWriter writer = new StreamWriter(ConfigurationManager.AppSettings["LogFile"].Trim(), true))
             {
                 writer.WriteLine(string.Format(text + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss tt") + LogType));
                 writer.Close();
@@ -375,7 +375,7 @@ namespace CyveBex
                         if (exc.InnerException != null)
                         {
                             LsExp = exc.InnerException.GetType().ToString();
-                            LsMsg = exc.InnerException.Message.ToString();
+                            LsMsg = exc.InnerException.Message;
                             innerExceptionSource = exc.InnerException.Source.ToString();
                         }
 
@@ -396,7 +396,7 @@ namespace CyveBex
                             errorPage = "None";
                         }
                         dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, innerExceptionSource, errorPage, exc.GetType().ToString(),
-                            exc.Message.ToString(), exc.TargetSite.ToString(), exc.StackTrace);
+                            exc.Message, exc.TargetSite.ToString(), exc.StackTrace);
                         dt.WriteXml(FilePath);
                         dt = null;
 
@@ -421,7 +421,7 @@ namespace CyveBex
                                 if (exc.InnerException != null)
                                 {
                                     LsExp = exc.InnerException.GetType().ToString();
-                                    LsMsg = exc.InnerException.Message.ToString();
+                                    LsMsg = exc.InnerException.Message;
                                     innerExceptionSource = exc.InnerException.Source.ToString();
                                 }
 
@@ -442,7 +442,7 @@ namespace CyveBex
                                     errorPage = "None";
                                 }
                                 dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, innerExceptionSource, errorPage, exc.GetType().ToString(),
-                                    exc.Message.ToString(), exc.TargetSite.ToString(), exc.StackTrace);
+                                    exc.Message, exc.TargetSite.ToString(), exc.StackTrace);
                                 ds.WriteXml(FilePath);
                             }
 
@@ -508,7 +508,7 @@ namespace CyveBex
                 if (exc.InnerException != null)
                 {
                     LsExp = exc.InnerException.GetType().ToString();
-                    LsMsg = exc.InnerException.Message.ToString();
+                    LsMsg = exc.InnerException.Message;
                     innerExceptionSource = exc.InnerException.Source.ToString();
                 }
 
@@ -529,7 +529,7 @@ namespace CyveBex
                     errorPage = "None";
                 }
                 dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, innerExceptionSource, errorPage, exc.GetType().ToString(),
-                    exc.Message.ToString(), exc.TargetSite.ToString(), exc.StackTrace);
+                    exc.Message, exc.TargetSite.ToString(), exc.StackTrace);
                 dt.WriteXml(FilePath);
                 dt = null;
 
@@ -547,7 +547,7 @@ namespace CyveBex
                         if (exc.InnerException != null)
                         {
                             LsExp = exc.InnerException.GetType().ToString();
-                            LsMsg = exc.InnerException.Message.ToString();
+                            LsMsg = exc.InnerException.Message;
                             innerExceptionSource = exc.InnerException.Source.ToString();
                         }
 
@@ -568,7 +568,7 @@ namespace CyveBex
                             errorPage = "None";
                         }
                         dt.Rows.Add(DateTime.Now.ToString("dd-MMM-yyyy"), DateTime.Now.ToLongTimeString(), LsExp, LsMsg, innerExceptionSource, errorPage, exc.GetType().ToString(),
-                            exc.Message.ToString(), exc.TargetSite.ToString(), exc.StackTrace);
+                            exc.Message, exc.TargetSite.ToString(), exc.StackTrace);
                         dt.WriteXml(FilePath);
                     }
 
@@ -740,7 +740,7 @@ namespace CyveBex
                             if (exc != null)
 
                             {
-                                errorMessage = exc.Message.ToString();
+                                errorMessage = exc.Message;
                             }
 
                             else
@@ -935,7 +935,7 @@ namespace CyveBex
             }
             if (exc != null)
             {
-                errorMessage = exc.Message.ToString();
+                errorMessage = exc.Message;
             }
             else
             {
