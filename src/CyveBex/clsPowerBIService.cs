@@ -78,7 +78,7 @@ namespace CyveBex
                     this.Schedular.Change(dueTime, Timeout.Infinite);
                 }
 
-                if (mode.ToUpper() == "INTERVAL" || hasGap)
+                if (mode == "INTERVAL" || hasGap)
                 {
                     //Get the Interval in Minutes from AppSettings.
                     int intervalMinutes = Convert.ToInt32(ConfigurationManager.AppSettings["IntervalMinutes"]);
@@ -93,7 +93,7 @@ namespace CyveBex
 
                     TimeSpan timeSpan = scheduledTime - DateTime.Now;
                     if (timeSpan <= TimeSpan.Zero)
-                        timeSpan = TimeSpan.FromMinutes(0);
+                        timeSpan = TimeSpan.Zero;
                     int dueTime = Convert.ToInt32(timeSpan.TotalMilliseconds);
                     this.Schedular.Change(dueTime, Timeout.Infinite);
                 }
@@ -327,7 +327,7 @@ namespace CyveBex
             try
             {
                 var tempJson = new object();
-                using (Stream responseStream = ((HttpWebResponse)request.GetResponse()).GetResponseStream() ?? Stream.Null)
+                using (Stream responseStream = request.GetResponse().GetResponseStream() ?? Stream.Null)
                     using (StreamReader responseStreamReader = new StreamReader(responseStream, true))
                     {
                         var data = JsonConvert.DeserializeObject<Result>(responseStreamReader.ReadToEnd());
