@@ -126,31 +126,31 @@ namespace CyveBex
                 string URL, Input, Jwt,responseData;
                 DateTime startdate,enddate;
                 string ChainpropertyId="";
-                UpdateService obj = new UpdateService();
-                DataTable ds = obj.GetAPIDetails();
+                UpdateService updateService = new UpdateService();
+                DataTable dt = updateService.GetAPIDetails();
                 bool flag = false;
                 bool errorFlag;
 
-                string[] apValues = ConfigurationManager.AppSettings["Module"].ToUpper().Split('|');
+                string[] modules = ConfigurationManager.AppSettings["Module"].ToUpper().Split('|');
                 LobjCom.WriteLogInfoDetails("Upload()_before_loop", null, null, null);
-                LobjCom.WriteLogInfoDetails(ds.Rows.Count.ToString(), null, null, null);
-                if (ds != null)
+                LobjCom.WriteLogInfoDetails(dt.Rows.Count.ToString(), null, null, null);
+                if (dt != null)
                 {
-                    for (int i = 0; i < ds.Rows.Count; i++)
+                    for (int i = 0; i < dt.Rows.Count; i++)
                     {
                         LobjCom.WriteLogInfoDetails("Upload()_In_loop", null, null, null);
-                        UserId = LobjCom.PFString(ds.Rows[i]["UserId"]);
-                        Password = LobjCom.PFString(ds.Rows[i]["Password"]);
-                        PropertyId = LobjCom.PFString(ds.Rows[i]["PropertyId"]);
-                        BaseUrl = LobjCom.PFString(ds.Rows[i]["BaseUrl"]);
-                        ChainpropertyId = LobjCom.PFString(ds.Rows[i]["ChainPropertyId"]);
-                        startdate = LobjCom.PFDatetime(ds.Rows[i]["Startdate"]);
+                        UserId = LobjCom.PFString(dt.Rows[i]["UserId"]);
+                        Password = LobjCom.PFString(dt.Rows[i]["Password"]);
+                        PropertyId = LobjCom.PFString(dt.Rows[i]["PropertyId"]);
+                        BaseUrl = LobjCom.PFString(dt.Rows[i]["BaseUrl"]);
+                        ChainpropertyId = LobjCom.PFString(dt.Rows[i]["ChainPropertyId"]);
+                        startdate = LobjCom.PFDatetime(dt.Rows[i]["Startdate"]);
                         string fdate = startdate.ToString("yyyy-MM-dd HH:mm:ss");
-                        enddate = LobjCom.PFDatetime(ds.Rows[i]["EndDate"]);
+                        enddate = LobjCom.PFDatetime(dt.Rows[i]["EndDate"]);
                         string tdate = enddate.ToString("yyyy-MM-dd HH:mm:ss");
                         errorFlag = false;
 
-                        foreach (string s in apValues)
+                        foreach (string s in modules)
                         {
                             switch (s)
                             {
@@ -160,7 +160,7 @@ namespace CyveBex
                                     Jwt = GetJwtToken(BaseUrl, Input); // get the result token.
                                     responseData = GetAPIData(URL, Jwt, "ap");
                                     LobjCom.WriteLogInfoDetails("Service Executes before ds:", UserId, PropertyId, null);
-                                    flag = obj.InsertData(responseData, PropertyId, "ap");
+                                    flag = updateService.InsertData(responseData, PropertyId, "ap");
                                     if (!flag)
                                         errorFlag = true;
                                     break;
@@ -171,7 +171,7 @@ namespace CyveBex
                                     Jwt = GetJwtToken(BaseUrl, Input); // get the result token.
                                     responseData = GetAPIData(URL, Jwt, "ar");
                                     LobjCom.WriteLogInfoDetails("Service Executes before ds:", UserId, PropertyId, null);
-                                    flag = obj.InsertData(responseData, PropertyId, "ar");
+                                    flag = updateService.InsertData(responseData, PropertyId, "ar");
                                     if (!flag)
                                         errorFlag = true;
                                     break;
@@ -182,7 +182,7 @@ namespace CyveBex
                                     Jwt = GetJwtToken(BaseUrl, Input); // get the result token.
                                     responseData = GetAPIData(URL, Jwt, "gl");
                                     LobjCom.WriteLogInfoDetails("Service Executes before ds:", UserId, PropertyId, null);
-                                    flag = obj.InsertData(responseData, PropertyId, "gl");
+                                    flag = updateService.InsertData(responseData, PropertyId, "gl");
                                     if (!flag)
                                         errorFlag = true;
                                     break;
@@ -193,7 +193,7 @@ namespace CyveBex
                                     Jwt = GetJwtToken(BaseUrl, Input); // get the result token.
                                     responseData = GetAPIData(URL, Jwt, "bn");
                                     LobjCom.WriteLogInfoDetails("Service Executes before ds:", UserId, PropertyId, null);
-                                    flag = obj.InsertData(responseData, PropertyId, "bn");
+                                    flag = updateService.InsertData(responseData, PropertyId, "bn");
                                     if (!flag)
                                         errorFlag = true;
                                     break;
@@ -204,7 +204,7 @@ namespace CyveBex
                                     Jwt = GetJwtToken(BaseUrl, Input); // get the result token.
                                     responseData = GetAPIData(URL, Jwt, "inventory");
                                     LobjCom.WriteLogInfoDetails("Service Executes before ds:", UserId, PropertyId, null);
-                                    flag = obj.InsertData(responseData, PropertyId, "inv");
+                                    flag = updateService.InsertData(responseData, PropertyId, "inv");
                                     if (!flag)
                                         errorFlag = true;
                                     break;
@@ -219,11 +219,11 @@ namespace CyveBex
 
                         if (flag)
                         {
-                            obj.UpdateDate(PropertyId, "Y");
+                            updateService.UpdateDate(PropertyId, "Y");
                         }
                         else
                         {
-                            obj.UpdateDate(PropertyId, "N");
+                            updateService.UpdateDate(PropertyId, "N");
                         }
 
                     }
@@ -326,7 +326,7 @@ namespace CyveBex
 
             try
             {
-                var tempJson = new object();
+                var model = new object();
                 using (Stream responseStream = request.GetResponse().GetResponseStream() ?? Stream.Null)
                     using (StreamReader responseStreamReader = new StreamReader(responseStream, true))
                     {
@@ -336,28 +336,28 @@ namespace CyveBex
                         switch (endPoint)
                         {
                             case "ap":
-                                tempJson = Serializer.Deserialize<AccountsPayable>(memoryStream);
+                                model = Serializer.Deserialize<AccountsPayable>(memoryStream);
                                 break;
 
                             case "ar":
-                                tempJson = Serializer.Deserialize<AccountsReceivable>(memoryStream);
+                                model = Serializer.Deserialize<AccountsReceivable>(memoryStream);
                                 break;
 
                             case "gl":
-                                tempJson = Serializer.Deserialize<GeneralLedger>(memoryStream);
+                                model = Serializer.Deserialize<GeneralLedger>(memoryStream);
                                 break;
 
                             case "bn":
-                                tempJson = Serializer.Deserialize<Bank>(memoryStream);
+                                model = Serializer.Deserialize<Bank>(memoryStream);
                                 break;
 
                             case "inventory":
-                                tempJson = Serializer.Deserialize<Inventory>(memoryStream);
+                                model = Serializer.Deserialize<Inventory>(memoryStream);
                                 break;
                         }
                     }
 
-                string JsonString = JsonConvert.SerializeObject(tempJson, Newtonsoft.Json.Formatting.Indented);
+                string JsonString = JsonConvert.SerializeObject(model, Newtonsoft.Json.Formatting.Indented);
                 return JsonString;
             }
             catch (Exception ex)
