@@ -277,7 +277,7 @@ namespace CyveBex
 
         private string Encrypt(string propertyId, string userId, string password)
         {
-            string strInput = @"{""propertyId"":""" + propertyId + @""",""userId"":""" + userId + @""",""password"":""" + password + @"""}";
+            string strInput = JsonConvert.SerializeObject(new { propertyId, userId, password });
             string webStrInput = Convert.ToBase64String(System.Text.ASCIIEncoding.UTF8.GetBytes(strInput));
             return webStrInput;
         }

@@ -19,7 +19,8 @@ namespace CyveBex.Tests
         [Fact]
         public void Upload_saves_every_known_module_of_each_property_and_moves_its_window_on()
         {
-            StartMelreno(Property("1001", WindowStart, WindowEnd), Property("1002", WindowStart, WindowEnd));
+            // 1002's password holds a quote and a backslash
+            StartMelreno(Property("1001", WindowStart, WindowEnd), Property("1002", WindowStart, WindowEnd, password: "se\"cr\\et"));
 
             new clsPowerBIService().Upload();
 
