@@ -240,6 +240,7 @@ namespace CyveBex
                     Thread.Sleep(TimeSpan.FromMinutes(3));
                     Upload();
                 }             
+                cnt = 0;
             }
         }
         private DateTime GetLastSyncDate()

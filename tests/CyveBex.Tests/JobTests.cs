@@ -69,6 +69,14 @@ namespace CyveBex.Tests
             Assert.Contains(LogEntries().Skip(logged), e => e.Element("Info").Value == "Service Exception:" && e.Element("ErrorType").Value != "None");
             Assert.Empty(Lists("accounts_bi", "1001"));
             Assert.Equal(WindowEnd, (DateTime)Window("1001")["EndDate"]);
+
+            // a later run that fails is retried too: it waits the three minutes
+            int exceptions = LogEntries().Count(e => e.Element("Info").Value == "Service Exception:");
+            var later = new Thread(new clsPowerBIService().Upload);
+            later.Start();
+            WaitUntil(() => LogEntries().Count(e => e.Element("Info").Value == "Service Exception:") > exceptions);
+            Assert.False(later.Join(2000));
+            later.Abort();
         }
 
         [Fact]
