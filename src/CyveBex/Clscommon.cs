@@ -195,7 +195,7 @@ namespace CyveBex
 
             using (StreamWriter writer = new StreamWriter(ConfigurationManager.AppSettings["LogFile"].Trim(), true))
             {
-                writer.WriteLine(string.Format(text + DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss tt") + LogType));
+                writer.WriteLine(string.Format("{0}{1}{2}", text, DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss tt"), LogType));
                 writer.Close();
             }
         }

@@ -1,4 +1,6 @@
 using System;
+using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -41,6 +43,12 @@ namespace CyveBex.Tests
                 Assert.Equal(new[] { "System.ArgumentException", "bad", thrown.TargetSite.ToString(), thrown.StackTrace },
                     new[] { "ExceptionType", "ExceptionMessage", "TargetSite", "StackTrace" }.Select(column => (string)error.Element(column)));
             }
+
+            // the text log keeps a text with braces as it is
+            var textLog = ConfigurationManager.AppSettings["LogFile"];
+            File.Delete(textLog);
+            log.fWriteToLog("{0} synced ", EventLogEntryType.Information);
+            Assert.StartsWith("{0} synced ", File.ReadAllText(textLog));
         }
     }
 }
