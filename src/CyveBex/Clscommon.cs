@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Xml;
 
 
@@ -297,7 +298,7 @@ namespace CyveBex
 
                         XmlNode IpNode = xmlDoc.CreateElement("IPAddress");
 
-                        IpNode.InnerText = DateTime.Now.ToString();
+                        IpNode.InnerText = Dns.GetHostAddresses(Dns.GetHostName()).FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork)?.ToString();
                         rootNode.AppendChild(IpNode);
 
                         XmlNode UserIdNode = xmlDoc.CreateElement("userid");
@@ -338,7 +339,7 @@ namespace CyveBex
                         rootNode.AppendChild(ComputerNameNode);
 
                         XmlNode IpNode = xmlDoc.CreateElement("IPAddress");
-                        IpNode.InnerText = DateTime.Now.ToString();
+                        IpNode.InnerText = Dns.GetHostAddresses(Dns.GetHostName()).FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork)?.ToString();
                         rootNode.AppendChild(IpNode);
 
                         XmlNode UserIdNode = xmlDoc.CreateElement("userid");

@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Xml.Linq;
 using Xunit;
 
@@ -43,6 +44,12 @@ namespace CyveBex.Tests
                 Assert.Equal(new[] { "System.ArgumentException", "bad", thrown.TargetSite.ToString(), thrown.StackTrace },
                     new[] { "ExceptionType", "ExceptionMessage", "TargetSite", "StackTrace" }.Select(column => (string)error.Element(column)));
             }
+
+            // an info entry of WriteLogInfo holds the machine's address; its entry is no row that the others can read, so the file goes
+            log.WriteLogInfo("info", "user1001", null, "1001", null);
+            var address = (string)XDocument.Load(StandIns.LogPath()).Root.Element("IPAddress");
+            File.Delete(StandIns.LogPath());
+            Assert.True(IPAddress.TryParse(address, out _));
 
             // the text log keeps a text with braces as it is
             var textLog = ConfigurationManager.AppSettings["LogFile"];
